@@ -1,0 +1,39 @@
+using UnityEngine;
+
+
+
+
+public class AnimExpand : MonoBehaviour {
+
+	public Animator animator;
+
+
+
+	public GameObject Character;
+
+	public void onClick() {
+
+		Managers.Player.anim.GetComponent<Animator> ().Play ("Settings"); 
+
+
+		animator.Play ("Anim click");
+
+
+		}
+	
+	public void onSecondClick() {
+		
+
+		
+		
+		animator.Play ("pocetno");  
+
+
+		Managers.Player.anim.GetComponent<Animator> ().Play ("Settings");
+		Managers.Room.konzola.enabled = true;  
+
+
+	}
+	
+	
+}

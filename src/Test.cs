@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class test : MonoBehaviour
+{
+    public void OpenTest()
+    {
+        Application.LoadLevel(6);
+       
+
+    }
+
+    public void LoadTest()
+    {
+        Application.LoadLevel(0);
+    }
+
+}
