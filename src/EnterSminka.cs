@@ -89,16 +89,15 @@ public class EnterSminka : MonoBehaviour
     }
 
     /// <summary>
-    /// currentC is what gets saved, and it is updated only on trigger entry, so the tint from the
-    /// last contact is not saved.
+    /// Saves the painted colour, so the last stroke comes back when the scene is built again.
     /// </summary>
     public void OnDisable()
     {
-        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", currentC.a);
+        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", Oko.color.a);
 
-        PlayerPrefs.SetFloat(Oko.name + "sminkar", currentC.r);
-        PlayerPrefs.SetFloat(Oko.name + "sminkag", currentC.g);
-        PlayerPrefs.SetFloat(Oko.name + "sminkab", currentC.b);
+        PlayerPrefs.SetFloat(Oko.name + "sminkar", Oko.color.r);
+        PlayerPrefs.SetFloat(Oko.name + "sminkag", Oko.color.g);
+        PlayerPrefs.SetFloat(Oko.name + "sminkab", Oko.color.b);
 
   
 

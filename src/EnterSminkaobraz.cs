@@ -68,15 +68,15 @@ public class EnterSminkaobraz : MonoBehaviour
     }
 
     /// <summary>
-    /// Saves the colour captured on the last trigger entry, not Oko.color.
+    /// Saves the painted colour, Oko.color.
     /// </summary>
     public void OnDisable()
     {
-        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", currentC.a);
+        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", Oko.color.a);
 
-        PlayerPrefs.SetFloat(Oko.name + "sminkar", currentC.r);
-        PlayerPrefs.SetFloat(Oko.name + "sminkag", currentC.g);
-        PlayerPrefs.SetFloat(Oko.name + "sminkab", currentC.b);
+        PlayerPrefs.SetFloat(Oko.name + "sminkar", Oko.color.r);
+        PlayerPrefs.SetFloat(Oko.name + "sminkag", Oko.color.g);
+        PlayerPrefs.SetFloat(Oko.name + "sminkab", Oko.color.b);
 
 
 

@@ -14,12 +14,11 @@ public class EnterSminkausta : MonoBehaviour
     void Start()
     {
 
-        // Loading is keyed by gameObject.name while saving below uses Oko.name; the saved colour
-        // is read back only when the two names match.
-        a = PlayerPrefs.GetFloat(gameObject.name+"sminkaalpha");
-        r = PlayerPrefs.GetFloat(gameObject.name+"sminkar");
-        g = PlayerPrefs.GetFloat(gameObject.name + "sminkag");
-        b = PlayerPrefs.GetFloat(gameObject.name + "sminkab");
+        // Keyed by Oko.name, as OnDisable saves it.
+        a = PlayerPrefs.GetFloat(Oko.name+"sminkaalpha");
+        r = PlayerPrefs.GetFloat(Oko.name+"sminkar");
+        g = PlayerPrefs.GetFloat(Oko.name + "sminkag");
+        b = PlayerPrefs.GetFloat(Oko.name + "sminkab");
 
         Oko.color = new Color(r, g, b, a);
         currentC = new Color(r, g, b, a);
@@ -70,15 +69,15 @@ public class EnterSminkausta : MonoBehaviour
     }
 
     /// <summary>
-    /// Saved under the material name.
+    /// Saves the painted colour under the material name.
     /// </summary>
     public void OnDisable()
     {
-        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", currentC.a);
+        PlayerPrefs.SetFloat(Oko.name + "sminkaalpha", Oko.color.a);
 
-        PlayerPrefs.SetFloat(Oko.name + "sminkar", currentC.r);
-        PlayerPrefs.SetFloat(Oko.name + "sminkag", currentC.g);
-        PlayerPrefs.SetFloat(Oko.name + "sminkab", currentC.b);
+        PlayerPrefs.SetFloat(Oko.name + "sminkar", Oko.color.r);
+        PlayerPrefs.SetFloat(Oko.name + "sminkag", Oko.color.g);
+        PlayerPrefs.SetFloat(Oko.name + "sminkab", Oko.color.b);
 
 
 

@@ -69,7 +69,7 @@ public class InstantiateItems : MonoBehaviour
     {
         Managers.Arrangement.VracajNormalno();
         Managers.Wardrobe.VracajNormalno();
-        Managers.Room.NextItem_func();
+        Managers.Arrangement.NextItem_func();
         Debug.Log("CicleItem");
         // Wraps to 0 after the last item; with a list of 3, index 2 goes to 0.
         if (_currentItem >= _items.Count - 1)
