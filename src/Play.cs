@@ -16,9 +16,6 @@ public class Play : MonoBehaviour {
        // Starts a new coroutine on every drag frame, so the play value increases once per frame
        // while dragging.
        StartCoroutine("MazenjeAdd");
-        // Reset each frame, so the Cuddle Iddle switch below sees provera true only if poziv set
-        // it between frames.
-        provera = false;
         vreme += Time.deltaTime;
 
         if (Managers.Room.speaktalk == true)
