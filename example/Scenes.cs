@@ -86,6 +86,7 @@ public static class Scenes
         sound.food = Make("FoodProp", character, false);
         player.anim = anim;
         room.Character = character;
+        room.PausePosition = new Vector3(0f, -20f, 0f);   // where panels park the pet, out of view
         room.headCollider = Make("headCollider", character);
         room.headCollider.AddComponent<HeadTouch>();
         room.eatCollider = Make("eatCollider", character);
@@ -112,6 +113,7 @@ public static class Scenes
         ShadowScript shadow = Make<ShadowScript>("LegShadow", character);
         shadow.gameObject.AddComponent<SpriteRenderer>();
         shadow.refLeg = room.footCollider.transform;
+        shadow.transform.localPosition = new Vector3(0f, -1f, 0f);   // on the floor below the leg
 
         // Rooms.
         GameObject rooms = Make("Rooms");
@@ -131,7 +133,8 @@ public static class Scenes
         lamp.AddComponent<Lampa>().light = lightToggle;
         arrangement.prekidac = lamp;
 
-        GameObject giftObject = Make("Gift", room.livingRoom);
+        // The gift shows only once the ad side reports a reward video (adsUnity.IzAS_statusRewardVideo).
+        GameObject giftObject = Make("Gift", room.livingRoom, false);
         Gift gift = giftObject.AddComponent<Gift>();
         gift.giftcol = giftObject.AddComponent<BoxCollider>();
         gift.Gift1 = Make("GiftPanel", hud, false);
@@ -144,7 +147,8 @@ public static class Scenes
         miniGames.ovaj = consoleCollider;
         arrangement.consolegame = consoleCollider;
         room.konzola = consoleCollider;
-        miniGames.MiniGamesPanel = Make("MiniGamePanel", hud, false);
+        // Its own canvas: MiniGames hides the HUD while the panel shows.
+        miniGames.MiniGamesPanel = Make("MiniGamePanel", null, false);
         room.MiniGamePanel = miniGames.MiniGamesPanel;
         miniGames.Facijalne = character;
         miniGames.HudCanvas = hud;
@@ -212,6 +216,7 @@ public static class Scenes
         {
             GameObject slot = Make("FoodSlot" + i, foodContainer, true, "food");
             slot.AddComponent<MeshRenderer>();
+            slot.AddComponent<BoxCollider>();
             slot.AddComponent<DragFood>();
             slots.Add(new FoodContainer { container = slot, count = Make<Text>("FoodCount" + i, foodContainer) });
         }
@@ -228,7 +233,7 @@ public static class Scenes
         foodShelf.shelfItems = shelf.ToArray();
 
         // WC: soap, shower, curtain, bubbles, brush.
-        GameObject soapObject = Make("Soap", room.WC);
+        GameObject soapObject = Make("Soap", room.WC, true, "sapun");   // the bubbles' UnistyTrigger counts what is tagged "sapun"
         soapObject.AddComponent<AudioSource>();
         soapObject.AddComponent<SpriteRenderer>();
         Soap soap = soapObject.AddComponent<Soap>();
@@ -238,8 +243,15 @@ public static class Scenes
         showerObject.AddComponent<AudioSource>();
         ShowerController shower = showerObject.AddComponent<ShowerController>();
         shower.soap = soap;
-        shower.Unistivac = Make("Unistivac", null, false, "Unistivac");
-        shower.Unistivac.AddComponent<BoxCollider>();
+        // The water drop is a prefab: its copies are live scene objects.
+        shower.Unistivac = Resources.Load<GameObject>("Prefabs/Unistivac");
+        if (shower.Unistivac.GetComponent<Moving>() == null)
+        {
+            shower.Unistivac.tag = "Unistivac";
+            shower.Unistivac.AddComponent<BoxCollider>();
+            shower.Unistivac.AddComponent<Rigidbody>();
+            shower.Unistivac.AddComponent<Moving>();
+        }
         arrangement.shower = showerObject;
         GameObject curtain = Make("Curtain", room.WC);
         curtain.AddComponent<Animator>();
@@ -252,12 +264,15 @@ public static class Scenes
             GameObject bubble = Make("Bubble" + i, room.WC, true, "sope-sphere");
             bubble.AddComponent<MeshRenderer>().enabled = false;
             bubble.AddComponent<BoxCollider>();
+            bubble.AddComponent<UnistyTrigger>();   // soaped once, washed off by the water
             bubble.AddComponent<fade>().transform.localScale = new Vector3(5, 5, 5);
         }
         Make<BubbleDestroyer>("BubbleDestroyer", room.WC);
         Make<DestroySoap>("DestroySoap", room.WC);
         Make<ParticleCollider>("ParticleCollider", room.WC);
-        Make<Dragzubi>("Brush", room.WC).karakter = anim;
+        Dragzubi brush = Make<Dragzubi>("Brush", room.WC);
+        brush.karakter = anim;
+        brush.gameObject.AddComponent<BoxCollider>();   // what the paste's trigger meets
         Make<Enterzubi>("Pasta", room.WC);
     }
 
@@ -283,14 +298,26 @@ public static class Scenes
             Dragsminka drag = Make<Dragsminka>(brush, null, true, brush == "karmin" ? "karmin" : null);
             drag.karakter = face;
         }
+        // The brush's paint tips, named by their colour as the face parts read them.
+        foreach (string colour in new[] { "belo", "zeleno", "purple", "yellow", "blue" })
+        {
+            Make<SphereCollider>(colour, GameObject.Find("cetka"));
+        }
+        Color white = new Color(1f, 1f, 1f, 1f), green = new Color(0f, 1f, 0f, 1f), purple = new Color(0.5f, 0f, 0.5f, 1f);
+        Color yellow = new Color(1f, 0.92f, 0.016f, 1f), blue = new Color(0f, 0f, 1f, 1f);
         foreach (string eye in new[] { "sminkal", "sminkad" })
         {
             EnterSminka part = Make<EnterSminka>(eye);
             part.Oko = new Material(Shader.Find("Standard")) { name = "Oko-" + eye };
             part.Karakter = face;
+            part.whiteC = white; part.greenC = green; part.purpleC = purple; part.yellowC = yellow; part.blueC = blue;
         }
-        Make<EnterSminkaobraz>("obrazi").Oko = new Material(Shader.Find("Standard")) { name = "Obrazi" };
-        Make<EnterSminkausta>("usta").Oko = new Material(Shader.Find("Standard")) { name = "Usta" };
+        EnterSminkaobraz cheeks = Make<EnterSminkaobraz>("obrazi");
+        cheeks.Oko = new Material(Shader.Find("Standard")) { name = "Obrazi" };
+        cheeks.whiteC = white; cheeks.greenC = green; cheeks.purpleC = purple; cheeks.yellowC = yellow; cheeks.blueC = blue;
+        EnterSminkausta lips = Make<EnterSminkausta>("usta");
+        lips.Oko = new Material(Shader.Find("Standard")) { name = "Usta" };
+        lips.whiteC = white; lips.greenC = green; lips.purpleC = purple; lips.yellowC = yellow; lips.blueC = blue;
         Make<Gotomain>("Gotomain");
     }
 }

@@ -60,8 +60,9 @@ public abstract class GameTest : IDisposable
     /// <summary>A tap as the engine delivers it: OnMouseDown, then OnMouseUp.</summary>
     protected static void Tap(string name)
     {
-        Find(name).SendMessage("OnMouseDown");
-        Find(name).SendMessage("OnMouseUp");
+        GameObject tapped = Find(name);
+        tapped.SendMessage("OnMouseDown");
+        tapped.SendMessage("OnMouseUp");
     }
 
     protected static void AssertState(string state)

@@ -21,6 +21,10 @@ public class ShopTests : GameTest
         EngineHost.Step();
         Assert.True(ui.ShopPanelMain.activeSelf);
 
+        BuyCoins music = Find("HUD/Shop").GetComponent<BuyCoins>();
+        music.ShowMusic();
+        Assert.Same(music.BuyCoinsPanel, music.BuyAudio.LastPlayed);
+
         Ads.Buy1000();
         EngineHost.Step();
         Assert.Equal(50, Managers.Coin.value);
