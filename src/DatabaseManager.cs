@@ -15,8 +15,6 @@ public class DatabaseManager : MonoBehaviour, IGameManager
         private set { eo = value; }
     }
 
-    public string databaseFile = "Database/items";
-
     public List<Food> allFoodList;
 
     private JsonData _database;
@@ -30,7 +28,7 @@ public class DatabaseManager : MonoBehaviour, IGameManager
 
     private void LoadDatabase()
     {
-        TextAsset ta = Resources.Load(databaseFile, typeof(TextAsset)) as TextAsset;
+        TextAsset ta = Resources.Load("Database/items", typeof(TextAsset)) as TextAsset;
         _database = JsonMapper.ToObject(ta.text);
 
         allFoodList = new List<Food>();
@@ -49,10 +47,6 @@ public class DatabaseManager : MonoBehaviour, IGameManager
     /// </summary>
     public List<Item> GetItemList(string level0, string level1)
     {
-        if (_database == null)
-        {
-            LoadDatabase();
-        }
         List<Item> items = new List<Item>();
         JsonData list = _database[level0][level1];
         for (int i = 0; i < list.Count; i++)

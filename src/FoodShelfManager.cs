@@ -26,7 +26,7 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         status = ManagerStatus.Started;
     }
 
-    public void ArrangeShelf()
+    private void ArrangeShelf()
     {
         for (int i = 0; i < shelfItems.Length; i++)
         {
@@ -34,10 +34,6 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         }
         foreach (Food food in Managers.Database.allFoodList)
         {
-            if (food.Shelf < 0 || food.Shelf >= shelfItems.Length)
-            {
-                continue;
-            }
             BuyFood item = shelfItems[food.Shelf];
             item.food = food;
             Renderer renderer = item.GetComponent<Renderer>();

@@ -81,9 +81,8 @@ public class InventoryManager : MonoBehaviour, IGameManager
             {
                 continue;
             }
-            Texture texture = slot.container.GetComponent<MeshRenderer>().material.mainTexture;
-            Food food = texture == null ? null : FindFood(texture.name);
-            if (food != null && _counts[food.ID] > 0)
+            Food food = FindFood(slot.container.GetComponent<MeshRenderer>().material.mainTexture.name);
+            if (_counts[food.ID] > 0)
             {
                 SetCount(food, _counts[food.ID] - 1);
                 MelvoNorCall.GetInstance().logi("InventoryManager InstantiateItem id:" + food.ID + " left:" + _counts[food.ID]);

@@ -19,7 +19,6 @@ public class LevelManager : MonoBehaviour, IGameManager
     public void Startup()
     {
         level = PlayerPrefs.GetInt("level", 1);
-        PlayerPrefs.SetInt("level", level);
         // No level-up is pending when the room opens.
         levelUpCanvas.SetActive(false);
         MelvoNorCall.GetInstance().logi("LevelManager Startup level:" + level);
