@@ -89,6 +89,7 @@ public class BathTests : GameTest
         EngineHost.RunSeconds(1.5f);
 
         AssertState("Bathing end");
+        Assert.InRange(Managers.Player.wc.value, 99.9f, 100f);
         Assert.Equal(50, Managers.Coin.value);
     }
 
