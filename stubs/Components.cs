@@ -53,8 +53,6 @@ namespace UnityEngine
         public Quaternion rotation { get { return m_rotation; } set { m_rotation = value; } }
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
         public Transform parent { get { return m_parent; } }
-        public int childCount { get { return m_children.Count; } }
-        public Transform GetChild(int index) { return m_children[index]; }
 
         public void SetParent(Transform parent) { SetParent(parent, true); }
 

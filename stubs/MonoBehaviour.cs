@@ -20,7 +20,6 @@ namespace UnityEngine
         public void StopCoroutine(string methodName) { Runtime.StopCoroutines(this, c => c.m_methodName == methodName); }
         public void StopCoroutine(IEnumerator routine) { Runtime.StopCoroutines(this, c => c.m_routine == routine); }
         public void StopCoroutine(Coroutine routine) { Runtime.StopCoroutines(this, c => c == (object)routine); }
-        public void StopAllCoroutines() { Runtime.StopCoroutines(this, c => true); }
 
         /// <summary>Calls the method of that name after <paramref name="time"/> seconds of simulated time.</summary>
         public void Invoke(string methodName, float time) { Runtime.ScheduleInvoke(this, methodName, time); }
