@@ -46,20 +46,19 @@ public class PlayerManager : MonoBehaviour, IGameManager
     }
 
     /// <summary>
-    /// The state is written every frame, so it is kept even when the app is closed without a save;
-    /// AutoSavePlayerPrefs also writes it to disk.
+    /// Leaving the app or quitting it saves the state: the lamp changes isAwake without a save.
     /// </summary>
-    public void Update()
-    {
-        Zapamti();
-    }
-
     public void OnApplicationFocus(bool focus)
     {
         if (!focus)
         {
             AutoSavePlayerPrefs();
         }
+    }
+
+    public void OnApplicationQuit()
+    {
+        AutoSavePlayerPrefs();
     }
 
     public void AutoSavePlayerPrefs()

@@ -39,9 +39,11 @@ namespace UnityEngine
             Step((int)Math.Ceiling(seconds / FrameTime - 1e-4));
         }
 
-        /// <summary>Quits the app: PlayerPrefs are saved, every object is destroyed, time restarts.</summary>
+        /// <summary>Quits the app: OnApplicationQuit is sent, PlayerPrefs are saved, every object is
+        /// destroyed, time restarts.</summary>
         public static void Shutdown()
         {
+            Runtime.Quit();
             Runtime.Reset(true);    // OnDisable/OnDestroy run, as on quitting
             PlayerPrefs.Save();
         }

@@ -565,6 +565,13 @@ namespace UnityEngine
 
         // ---- launch and quit ----
 
+        /// <summary>Quitting: every awake behaviour on an active object gets OnApplicationQuit.</summary>
+        internal static void Quit()
+        {
+            foreach (var mb in s_behaviours.ToArray())
+                if (Object.IsAlive(mb) && mb.m_awoken && mb.m_gameObject.activeInHierarchy) Call(mb, "OnApplicationQuit");
+        }
+
         /// <summary>Destroys every object (kept ones too) and clears all engine state.</summary>
         internal static void Reset(bool callbacks)
         {

@@ -81,8 +81,7 @@ public class BathTests : GameTest
     [Fact]
     public void ACleanPetEarnsNoCoins()
     {
-        PlayerPrefs.SetFloat("wc", 90f);
-        Restart();
+        Managers.Player.wc.value = 90f;
         Scrub(5);
         Find("Soap").SendMessage("OnMouseUp");
         Shower(5);

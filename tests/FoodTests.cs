@@ -51,8 +51,8 @@ public class FoodTests : GameTest
     [Fact]
     public void AFullPetRefusesFoodWhichSlidesBackButStillDrinksWhileNotRested()
     {
-        PlayerPrefs.SetFloat("eat", 96f);
         OpenKitchen(("food-fruits-1-Apple", 1), ("food-drinks-1-Coffee", 1));
+        Managers.Player.eat.value = 96f;
 
         GameObject apple = Feed("FoodSlot0");
         AssertState("NoLag");   // what follows NoEat on release
