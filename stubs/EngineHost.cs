@@ -39,6 +39,13 @@ namespace UnityEngine
             Step((int)Math.Ceiling(seconds / FrameTime - 1e-4));
         }
 
+        /// <summary>A click on a UI button: its onClick runs only while the button is active in the
+        /// hierarchy, enabled and interactable.</summary>
+        public static void Click(UI.Button button)
+        {
+            if (button.gameObject.activeInHierarchy && button.enabled && button.interactable) button.onClick.Invoke();
+        }
+
         /// <summary>Quits the app: OnApplicationQuit is sent, PlayerPrefs are saved, every object is
         /// destroyed, time restarts.</summary>
         public static void Shutdown()
