@@ -20,8 +20,8 @@ public class Gift : MonoBehaviour
     }
 
     /// <summary>
-    /// The panel only opens with no quit, mini-game, arrangement or level-up overlay, yet the pet
-    /// is moved to the pause spot and OpenPause set on every tap.
+    /// The panel only opens with no quit, mini-game, arrangement or level-up overlay; then the pet
+    /// is moved to the pause spot and OpenPause set.
     /// </summary>
     private void OnMouseDown()
     {
@@ -30,9 +30,8 @@ public class Gift : MonoBehaviour
             StartCoroutine("Sneg");
             Gift1.SetActive(true);
 
-            // Sets the mixer parameter "Zvuk" to -80 dB, which is effectively silent, while the
-            // gift sound plays.
-            Managers.Player.KarakterZvuk.SetFloat("Zvuk", -80f);
+            // Mutes the pet (-80 dB) while the gift sound plays; NoPress gives the volume back.
+            Managers.Player.KarakterZvuk.SetFloat("BobVolume", -80f);
 
             giftsound.clip = ZVUK;
             giftsound.volume = 1f;
@@ -46,9 +45,9 @@ public class Gift : MonoBehaviour
 
             Managers.Player.anim.Play("Settings");
             Debug.Log("Ovde otvara panel");
+            Managers.Room.Character.transform.position = Managers.Room.PausePosition;
+            Managers.Room.OpenPause = true;
         }
-        Managers.Room.Character.transform.position = Managers.Room.PausePosition;
-        Managers.Room.OpenPause = true;
     }
 
     public void NoPress() {

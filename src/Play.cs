@@ -61,6 +61,7 @@ public class Play : MonoBehaviour {
 
             else if (Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Cuddle Iddle") == true)
             {
+                StopCoroutine("poziv");
                 provera = false;
                 Managers.Player.anim.Play("Cuddle End");
                 vreme = 0f;
@@ -68,6 +69,7 @@ public class Play : MonoBehaviour {
             }
             else
             {
+                StopCoroutine("poziv");
                 provera = false;
                 Managers.Player.anim.Play("1_Idle");
                 vreme = 0f;

@@ -18,7 +18,7 @@ public class GiftTests : GameTest
         Gift gift = OpenGift();
         Assert.True(gift.Gift1.activeSelf);
         Assert.Same(gift.ZVUK, gift.giftsound.LastPlayed);
-        Managers.Player.KarakterZvuk.GetFloat("Zvuk", out float volume);
+        Managers.Player.KarakterZvuk.GetFloat("BobVolume", out float volume);
         Assert.Equal(-80f, volume);
         Assert.Equal(Managers.Room.PausePosition, Managers.Room.Character.transform.position);
 
@@ -38,6 +38,8 @@ public class GiftTests : GameTest
     {
         Gift gift = OpenGift();
         gift.NoPress();
+        Managers.Player.KarakterZvuk.GetFloat("BobVolume", out float volume);
+        Assert.Equal(0f, volume);
         Assert.False(gift.Gift1.activeSelf);
         Assert.True(gift.giftcol.enabled);
         Assert.False(Managers.Room.OpenPause);
@@ -47,11 +49,16 @@ public class GiftTests : GameTest
     }
 
     [Fact]
-    public void GiftDoesNotOpenOverTheMiniGamePanel()
+    public void GiftDoesNotOpenOverTheMiniGamePanelNorPausesTheRoom()
     {
         Tap("Konzola");
         Gift gift = OpenGift();
         Assert.False(gift.Gift1.activeSelf);
         Assert.True(gift.giftcol.enabled);
+        Assert.False(Managers.Room.OpenPause);
+
+        Find("Konzola").GetComponent<MiniGames>().Close();
+        Tap("Konzola");
+        Assert.True(Managers.Room.MiniGamePanel.activeSelf);
     }
 }
