@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -34,6 +35,13 @@ public static class Scenes
     static T Make<T>(string name, GameObject parent = null, bool active = true, string tag = null) where T : Component
     {
         return Make(name, parent, active, tag).AddComponent<T>();
+    }
+
+    static Button MakeButton(string name, GameObject parent, params UnityAction[] onClick)
+    {
+        Button button = Make<Button>(name, parent);
+        foreach (UnityAction call in onClick) button.onClick.AddListener(call);
+        return button;
     }
 
     static void BuildLoading()
@@ -72,7 +80,16 @@ public static class Scenes
         arrangement.playerUI = hud;
         room.ArrangeIcon = Make("ArrangeIcon", hud);
         room.GoToGymIcon = Make("GymIcon", hud);
+        room.GoToGymIcon.AddComponent<Button>().onClick.AddListener(room.goToGym);
         arrangement.enterArrangementButton = Make("EnterArrangement", hud);
+        arrangement.EnterArrang = arrangement.enterArrangementButton.AddComponent<Button>();
+        arrangement.EnterArrang.onClick.AddListener(arrangement.EnterArangment);
+        // The room buttons: each shows its room and reports the tap to the ad side (kept from scene 0).
+        adsUnity ads = adsUnity.Instance;
+        room.PlayButton = MakeButton("PlayButton", hud, room.goToLivingRoom, ads.ReklamaHapiness);
+        room.EatButton = MakeButton("EatButton", hud, room.goToKitchen, ads.ReklamaEat);
+        room.WcButton = MakeButton("WcButton", hud, room.goToWC, ads.ReklamaWc);
+        room.SleepButton = MakeButton("SleepButton", hud, room.goToBedRoom, ads.ReklamaSleep);
         GameObject labels = Make("Labels", hud);
         foreach (string key in new[] { "Shop", "Settings", "Mini Games", "Supermarket", "Speed Up" })
         {
@@ -87,6 +104,10 @@ public static class Scenes
         player.anim = anim;
         room.Character = character;
         room.PausePosition = new Vector3(0f, -20f, 0f);   // where panels park the pet, out of view
+        room.CharacterKitchenPostion = new Vector3(2f, 0f, 0f);   // each room's place; the living room's is the origin
+        room.CharacterWCPostion = new Vector3(-2f, 0f, 0f);
+        room.CharacterWCPostionToilet = new Vector3(-3f, 1f, 0f);
+        room.CharacterBedRoomPostion = new Vector3(0f, 1f, 0f);
         room.headCollider = Make("headCollider", character);
         room.headCollider.AddComponent<HeadTouch>();
         room.eatCollider = Make("eatCollider", character);
@@ -125,14 +146,15 @@ public static class Scenes
         room.Supermarket = Make("Supermarket", rooms, false);
         room.currentArrangementCanvas = Make("ArrangementCanvas", null, false);
 
-        // Living room: lamp, gift, console, cup, decorations.
-        GameObject lightObject = Make("Light", room.livingRoom);
+        // Bedroom: the lamp and its light switch, which decorating and the speed-up offer hide.
+        GameObject lightObject = Make("Light", room.BedRoom);
         lightObject.AddComponent<AudioSource>();
         LightToggle lightToggle = lightObject.AddComponent<LightToggle>();
-        GameObject lamp = Make("Lampa", room.livingRoom);
-        lamp.AddComponent<Lampa>().light = lightToggle;
-        arrangement.prekidac = lamp;
+        Make<Lampa>("Lampa", room.BedRoom).light = lightToggle;
+        room.Prekidac = MakeButton("Prekidac", room.BedRoom, lightToggle.Toggle);
+        arrangement.prekidac = room.Prekidac.gameObject;
 
+        // Living room: gift, console, cup, decorations.
         // The gift shows only once the ad side reports a reward video (adsUnity.IzAS_statusRewardVideo).
         GameObject giftObject = Make("Gift", room.livingRoom, false);
         Gift gift = giftObject.AddComponent<Gift>();
@@ -231,6 +253,7 @@ public static class Scenes
             shelf.Add(item);
         }
         foodShelf.shelfItems = shelf.ToArray();
+        MakeButton("BackToKitchen", room.Supermarket, room.goToKitchen);
 
         // WC: soap, shower, curtain, bubbles, brush.
         GameObject soapObject = Make("Soap", room.WC, true, "sapun");   // the bubbles' UnistyTrigger counts what is tagged "sapun"
@@ -254,6 +277,9 @@ public static class Scenes
         }
         arrangement.shower = showerObject;
         GameObject curtain = Make("Curtain", room.WC);
+        curtain.transform.position = new Vector3(-5.8f, 0f, 0f);   // open, at the end of its range
+        room.ZavesaOtvorena = Make("ZavesaOtvorena", room.WC).transform;
+        room.ZavesaOtvorena.position = curtain.transform.position;
         curtain.AddComponent<Animator>();
         curtain.AddComponent<DragObject>();
         GameObject body = Make("Body", room.WC);

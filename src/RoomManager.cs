@@ -87,6 +87,30 @@ public class RoomManager : MonoBehaviour, IGameManager
         PokaziSobu(livingRoom);
     }
 
+    public void goToKitchen()
+    {
+        MelvoNorCall.GetInstance().logi("RoomManager goToKitchen");
+        PokaziSobu(Kitchen);
+    }
+
+    public void goToWC()
+    {
+        MelvoNorCall.GetInstance().logi("RoomManager goToWC");
+        PokaziSobu(WC);
+    }
+
+    public void goToBedRoom()
+    {
+        MelvoNorCall.GetInstance().logi("RoomManager goToBedRoom");
+        PokaziSobu(BedRoom);
+    }
+
+    public void goToGym()
+    {
+        MelvoNorCall.GetInstance().logi("RoomManager goToGym");
+        PokaziSobu(Gym);
+    }
+
     public void goToSupermarket()
     {
         MelvoNorCall.GetInstance().logi("RoomManager goToSupermarket");
@@ -161,6 +185,7 @@ public class RoomManager : MonoBehaviour, IGameManager
         SleepButton.interactable = true;
         WcButton.interactable = true;
         EatButton.interactable = true;
+        Managers.Arrangement.EnterArrang.interactable = true;
         if (OpenPause)
         {
             OpenPause = false;

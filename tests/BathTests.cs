@@ -106,6 +106,7 @@ public class BathTests : GameTest
         Assert.Equal(-2.3f, curtain.transform.position.x);
         curtain.SendMessage("OnMouseUp");
         Assert.Equal(Managers.Room.ZavesaOtvorena.position, curtain.transform.position);
+        Assert.InRange(curtain.transform.position.x, -5.8f, -2.3f);
 
         AudioSource global = Managers.Room.GlobalAudioSource;
         drag.OpenCurtain();

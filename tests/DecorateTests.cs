@@ -12,7 +12,7 @@ public class DecorateTests : GameTest
 
     static void EnterDecorating()
     {
-        Arrangement.EnterArangment();
+        Click("EnterArrangement");
         EngineHost.RunSeconds(1f);
     }
 
@@ -48,6 +48,9 @@ public class DecorateTests : GameTest
         Assert.Equal("walls-2-Purple-Wall", Shown("walls"));
         Assert.Equal("rugs-1-Blue-Rug", Shown("rugs"));
         Assert.Equal(1, PlayerPrefs.GetInt("house.walls.0._selectedItem"));
+        ToggleLamp();
+        Assert.False(Managers.Player.isAwake);
+        ToggleLamp();
 
         Restart();
         EnterDecorating();

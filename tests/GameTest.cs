@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -63,6 +64,21 @@ public abstract class GameTest : IDisposable
         GameObject tapped = Find(name);
         tapped.SendMessage("OnMouseDown");
         tapped.SendMessage("OnMouseUp");
+    }
+
+    /// <summary>A click on a UI button as the engine delivers it, and the frame it falls in.</summary>
+    protected static void Click(string name)
+    {
+        EngineHost.Click(Find(name).GetComponent<Button>());
+        EngineHost.Step();
+    }
+
+    /// <summary>Puts the pet to sleep, or wakes it, with the bedroom's lamp, then goes back to the living room.</summary>
+    protected static void ToggleLamp()
+    {
+        Click("SleepButton");
+        Tap("Lampa");
+        Click("PlayButton");
     }
 
     protected static void AssertState(string state)

@@ -40,13 +40,13 @@ public class MiniGameTests : GameTest
     public void ConsoleDoesNothingAsleepAndHintsThePotionWhenTired()
     {
         MiniGames console = Find("Konzola").GetComponent<MiniGames>();
-        Tap("Lampa");
+        ToggleLamp();
         Tap("Konzola");
         console.OpenMiniButton();
         EngineHost.RunSeconds(0.5f);
         Assert.False(Managers.Room.MiniGamePanel.activeSelf);
 
-        Tap("Lampa");
+        ToggleLamp();
         Managers.Player.sleep.value = 5f;
         Tap("Konzola");
         Assert.False(Managers.Room.MiniGamePanel.activeSelf);

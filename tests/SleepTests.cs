@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class SleepTests : GameTest
@@ -10,8 +11,9 @@ public class SleepTests : GameTest
     }
 
     [Fact]
-    public void LampPutsThePetToSleepAndWakesIt()
+    public void LampPutsThePetToSleepAndTheSwitchWakesIt()
     {
+        Click("SleepButton");
         LightToggle lamp = Find("Light").GetComponent<LightToggle>();
         SleepNeed sleep = Managers.Player.sleep;
 
@@ -31,7 +33,7 @@ public class SleepTests : GameTest
         Assert.InRange(sleep.value - before, 0.9f, 1.1f);
         Assert.Equal((int)sleep.value + "%", sleep.percentageText.text);
 
-        Tap("Lampa");
+        Click("Prekidac");
         Assert.True(Managers.Player.isAwake);
         Assert.True(lamp.GetComponent<Light>().enabled);
         AssertState("Sleep Wake");
@@ -46,10 +48,23 @@ public class SleepTests : GameTest
     }
 
     [Fact]
+    public void WakingEndsTheTalkLock()
+    {
+        Click("SleepButton");
+        Find("Character").SendMessage("Slusaprica");
+        Tap("Lampa");
+        Tap("Lampa");
+        Button[] buttons = { Managers.Room.Prekidac, Managers.Room.PlayButton, Managers.Room.SleepButton, Managers.Room.WcButton, Managers.Room.EatButton, Managers.Arrangement.EnterArrang };
+        Assert.All(buttons, b => Assert.True(b.interactable));
+        Assert.False(Managers.Room.speaktalk);
+    }
+
+    [Fact]
     public void SpeedUpVideoFillsSleepAndThanksThePlayer()
     {
         ArrangementManager arrangement = Managers.Arrangement;
         adsUnity.Instance.IzAS_statusRewardVideo("");
+        Click("SleepButton");
         Tap("Lampa");
         Assert.True(arrangement.Speedup.activeSelf);
 
@@ -85,6 +100,7 @@ public class SleepTests : GameTest
     {
         ArrangementManager arrangement = Managers.Arrangement;
         adsUnity.Instance.IzAS_statusRewardVideo("");
+        Click("SleepButton");
         Tap("Lampa");
         arrangement.SpeedUp();
         arrangement.SpeedUpexit();

@@ -95,7 +95,7 @@ public class SoundTests : GameTest
         EngineHost.RunSeconds(0.2f);
         Assert.False(Sound.food.activeSelf);
 
-        Tap("Lampa");
+        ToggleLamp();
         Managers.Player.anim.Play("Hangry Iddle");
         Event("foodenter");
         Assert.False(Sound.food.activeSelf);

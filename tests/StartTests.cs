@@ -15,13 +15,14 @@ public class StartTests : GameTest
         Assert.Equal(ManagerStatus.Started, Managers.Wardrobe.status);
         Assert.Equal("50", Managers.Coin.coinDisplay.text);
         Assert.True(Managers.Room.livingRoom.activeInHierarchy);
+        Click("SleepButton");
         Assert.True(Find("Light").GetComponent<Light>().enabled);
     }
 
     [Fact]
     public void RestartShowsTheSavedCoinsAndRoomAndKeepsThePetAsleep()
     {
-        Tap("Lampa");
+        ToggleLamp();
         Managers.Coin.AddCoins(25);
         Managers.Room.goToSupermarket();
         Managers.Room.SaveLastRoom();
@@ -37,7 +38,7 @@ public class StartTests : GameTest
         EngineHost.RunSeconds(6f);
         Assert.True(Managers.Player.sleep.value > sleep + 0.9f);
 
-        Managers.Room.goToLivingRoom();
+        Managers.Room.goToBedRoom();
         EngineHost.Step();
         Assert.False(Find("Light").GetComponent<Light>().enabled);
     }

@@ -107,7 +107,7 @@ public class TouchTests : GameTest
         AssertTapsIgnored("footCollider", "footColliderLeft", "RepCollider", "handColliderRight");
         Managers.Wardrobe.WardrobeMode(false);
 
-        Tap("Lampa");
+        ToggleLamp();
         AssertTapsIgnored("headCollider", "footCollider", "footColliderLeft", "RepCollider", "handColliderRight", "playCollider");
         EngineHost.RunSeconds(2.5f);
         Assert.False(Find("handColliderRight").GetComponent<HandTouch>().Grebe.activeSelf);
@@ -123,9 +123,14 @@ public class TouchTests : GameTest
         Managers.Player.anim.Play("1_Idle");
         Drag("playCollider", 0.6f);
         AssertState("1_Idle");
+        Click("EatButton");
+        Assert.True(Managers.Room.livingRoom.activeSelf);
 
         Find("Character").SendMessage("Neslusaprica");
         Assert.All(buttons, b => Assert.True(b.interactable));
+        Click("EatButton");
+        Assert.True(Managers.Room.Kitchen.activeSelf);
+        Click("PlayButton");
         Tap("headCollider");
         AssertState("HeadTouch");
     }
@@ -144,6 +149,10 @@ public class TouchTests : GameTest
         AssertState("Cuddle Iddle");
         Find("playCollider").SendMessage("OnMouseUp");
         AssertState("Cuddle End");
+
+        EngineHost.RunSeconds(1.5f);
+        Drag("playCollider", 0.7f);
+        AssertState("Cuddle");
     }
 
     [Fact]
