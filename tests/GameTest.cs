@@ -73,6 +73,12 @@ public abstract class GameTest : IDisposable
         EngineHost.Step();
     }
 
+    /// <summary>The six buttons the talk lock (CharacterSoundPlayer.Slusaprica) locks.</summary>
+    protected static Button[] TalkLockedButtons()
+    {
+        return new[] { Managers.Room.Prekidac, Managers.Room.PlayButton, Managers.Room.SleepButton, Managers.Room.WcButton, Managers.Room.EatButton, Managers.Arrangement.EnterArrang };
+    }
+
     /// <summary>Puts the pet to sleep, or wakes it, with the bedroom's lamp, then goes back to the living room.</summary>
     protected static void ToggleLamp()
     {

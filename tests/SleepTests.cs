@@ -54,7 +54,7 @@ public class SleepTests : GameTest
         Find("Character").SendMessage("Slusaprica");
         Tap("Lampa");
         Tap("Lampa");
-        Button[] buttons = { Managers.Room.Prekidac, Managers.Room.PlayButton, Managers.Room.SleepButton, Managers.Room.WcButton, Managers.Room.EatButton, Managers.Arrangement.EnterArrang };
+        Button[] buttons = TalkLockedButtons();
         Assert.All(buttons, b => Assert.True(b.interactable));
         Assert.False(Managers.Room.speaktalk);
     }

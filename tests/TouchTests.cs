@@ -116,7 +116,7 @@ public class TouchTests : GameTest
     [Fact]
     public void TalkLocksTheRoomButtonsAndTouchesUntilItEnds()
     {
-        Button[] buttons = { Managers.Room.Prekidac, Managers.Room.PlayButton, Managers.Room.SleepButton, Managers.Room.WcButton, Managers.Room.EatButton, Managers.Arrangement.EnterArrang };
+        Button[] buttons = TalkLockedButtons();
         Find("Character").SendMessage("Slusaprica");
         Assert.All(buttons, b => Assert.False(b.interactable));
         AssertTapsIgnored("headCollider", "footCollider", "footColliderLeft", "RepCollider", "playCollider");
