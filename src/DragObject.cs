@@ -44,9 +44,12 @@ public class DragObject : MonoBehaviour
 
     public void OnMouseUp()
     {
-        // On release the curtain always jumps to the open position set in the room, wherever it
-        // was dropped.
-        transform.position = Managers.Room.ZavesaOtvorena.position;
+        // On release the curtain jumps to the open position set in the room, wherever it was
+        // dropped, unless the pet is on the toilet.
+        if (!Managers.Player.wc.numberTwo)
+        {
+            transform.position = Managers.Room.ZavesaOtvorena.position;
+        }
     }
 
     public void OpenCurtain()
@@ -57,6 +60,7 @@ public class DragObject : MonoBehaviour
         {
             Managers.Room.GlobalAudioSource.clip = Managers.Room.ShowerCurtainClose;
             Managers.Room.GlobalAudioSource.Play();
+            anim.enabled = true;
             anim.Play("zavesaOtvori");
         }
         PlayAnim_1();
@@ -76,11 +80,14 @@ public class DragObject : MonoBehaviour
 
     public void PlayAnim_1()
     {
+        _audioSrc.clip = Anim_1;
+        _audioSrc.volume = 1f;
         _audioSrc.Play();
     }
 
     public void PlayAnim_2()
     {
+        _audioSrc.clip = Anim_2;
         _audioSrc.volume = 0.5f;
         _audioSrc.Play();
     }

@@ -31,6 +31,7 @@ public class Dragsminka : MonoBehaviour
     public void OnMouseDown()
     {
         MelvoNorCall.GetInstance().logi("Dragsminka OnMouseDown ");
+        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
 
         // WhatState selects the makeup area; 0 starts the mouth animation on press.
         if (SminkanjeManager.instance.WhatState == 0)

@@ -29,6 +29,7 @@ public class Dragzubi : MonoBehaviour
 
     public void OnMouseDown()
     {
+        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
 		skala.Play("pocetak");
         karakter.Play("brush start");
         _screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);

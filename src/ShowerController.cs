@@ -311,8 +311,8 @@ public class ShowerController : MonoBehaviour
     }
 
     /// <summary>
-    /// After 4 s, each sphere decides the collider state in turn, so the last sphere in the array
-    /// decides the final result.
+    /// After 4 s, the room colliders come back only when every sphere is hidden; a visible one
+    /// keeps them off.
     /// </summary>
     public IEnumerator Brojac()
     {
@@ -336,6 +336,7 @@ public class ShowerController : MonoBehaviour
                 Managers.Room.headCollider.SetActive(false);
                 Managers.Room.footCollider.SetActive(false);
                 Managers.Room.handColliderRight.SetActive(false);
+                break;
             }
             else
             {

@@ -52,8 +52,8 @@ public class Soap : MonoBehaviour
 
 
     /// <summary>
-    /// Stops any pending Brojac123 from an earlier release and enables the sphere colliders again
-    /// for this drag.
+    /// Stops any pending Brojac123 and slide back from an earlier release and enables the sphere
+    /// colliders again for this drag.
     /// </summary>
     public void OnMouseDown()
     {
@@ -61,6 +61,7 @@ public class Soap : MonoBehaviour
         SoapZvuk.SetActive(true);
         Managers.Player.anim.Play("Bathingiddle");
         StopCoroutine("Brojac123");
+        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
 
         respown = GameObject.FindGameObjectsWithTag("sope-sphere");
 

@@ -111,7 +111,8 @@ public class UnistyTrigger : MonoBehaviour
     {
         yield return new WaitForSeconds(0.2f);
         GetComponent<MeshRenderer>().enabled = false;
-        
+        // Washed off, the sphere counts again the next time the soap touches it.
+        OnObject = false;
 
     }
 

@@ -69,13 +69,22 @@ public class BathTests : GameTest
     public void ABubbleLeftKeepsTheBathGoingAndThreeBubblesPayNothing()
     {
         Scrub(3);
-        Find("Soap").SendMessage("OnMouseUp");
+        GameObject soap = Find("Soap");
+        soap.SendMessage("OnMouseUp");
+        EngineHost.Step();
+        Scrub(0);   // grabbed again on its way back: it stays under the finger
+        Vector3 held = soap.transform.position;
+        EngineHost.RunSeconds(1f);
+        Assert.Equal(held, soap.transform.position);
+        soap.SendMessage("OnMouseUp");
         Shower(2);
         EngineHost.RunSeconds(1.5f);
 
         AssertState("Iddleafter");
         Assert.DoesNotContain(true, RoomColliders);
         Assert.Equal(50, Managers.Coin.value);
+        EngineHost.RunSeconds(3f);   // the shower's own check, 4 s after release, while a bubble is left
+        Assert.DoesNotContain(true, RoomColliders);
     }
 
     [Fact]
@@ -107,11 +116,17 @@ public class BathTests : GameTest
         curtain.SendMessage("OnMouseUp");
         Assert.Equal(Managers.Room.ZavesaOtvorena.position, curtain.transform.position);
         Assert.InRange(curtain.transform.position.x, -5.8f, -2.3f);
+        Managers.Player.wc.numberTwo = true;   // on the toilet the curtain stays where it is
+        curtain.transform.position = new Vector3(-4f, 0f, 0f);
+        curtain.SendMessage("OnMouseUp");
+        Assert.Equal(-4f, curtain.transform.position.x);
+        Managers.Player.wc.numberTwo = false;
 
         AudioSource global = Managers.Room.GlobalAudioSource;
         drag.OpenCurtain();
         drag.OpenCurtain();
         Assert.Equal(1, global.PlayCount);
+        Assert.True(curtain.GetComponent<Animator>().enabled);
         Assert.True(curtain.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("zavesaOtvori"));
         drag.CloseCurtain();
         drag.CloseCurtain();
