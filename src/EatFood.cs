@@ -75,7 +75,8 @@ public class EatFood : MonoBehaviour {
             // The texture name doubles as the food ID and must match Food.ID in the database list
             // and the literals below.
             _eatFoodID = other.gameObject.GetComponent<Renderer>().material.mainTexture.name;
-            if (DragFood._canEat) {
+            // A hidden item was eaten on an earlier step of this overlap.
+            if (DragFood._canEat && other.gameObject.GetComponent<MeshRenderer>().enabled) {
                 Debug.Log("Eat2");
                 // Plain foods are used only while eat is below 95; potions are excluded here and
                 // handled by their own branches.
@@ -92,9 +93,6 @@ public class EatFood : MonoBehaviour {
                                 _anim.Play("Eat Second");
                             }
                         }
-                           // This plays once per list entry whether or not it matched, so the
-                           // eating animation restarts for every item in the list.
-                           _anim.Play("Eat Second");
                     }
 
                 }

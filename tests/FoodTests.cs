@@ -13,7 +13,7 @@ public class FoodTests : GameTest
         Restart();
     }
 
-    /// <summary>Drags a kitchen slot up and lets go; physics reports the food on the pet's trigger when it is dropped there.</summary>
+    /// <summary>Drags a kitchen slot up and lets go; physics reports the food on the pet's trigger for each step it stays there.</summary>
     static GameObject Feed(string slot)
     {
         GameObject food = Find(slot);
@@ -23,6 +23,7 @@ public class FoodTests : GameTest
         food.SendMessage("OnMouseDrag");
         EngineHost.Step();
         food.SendMessage("OnMouseUp");
+        Find("FoodTrigger").SendMessage("OnTriggerStay", food.GetComponent<Collider>());
         Find("FoodTrigger").SendMessage("OnTriggerStay", food.GetComponent<Collider>());
         EngineHost.RunSeconds(0.5f);
         return food;
