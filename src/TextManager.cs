@@ -101,17 +101,20 @@ public class TextManager : MonoBehaviour {
 				val = null;
 				key = null;
 				
-			}else if(val == null){
+			}else if(val == null && ChString != null){
 				val = line;
 				textTable.Remove (ChString);
 				textTable.Add (ChString, val);
 				
-			}else{
+			}else if(ChString != null){
 				val =  val +"\n"+ line;
 				textTable.Remove (ChString);
 				textTable.Add (ChString, val);
 			}
 			
+		}
+		if(key!=null && val != null){
+			textTable.Add(key,val);
 		}
 
 		foreach (tx_LOC txAnClone in FindObjectsOfType(typeof(tx_LOC)) as tx_LOC[]) {

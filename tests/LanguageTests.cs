@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,5 +22,14 @@ public class LanguageTests : GameTest
 
         TextManager.GetInstance().SetLanguage("local_zh");
         Assert.Equal("商店", Label("Shop"));
+    }
+
+    [Fact]
+    public void ALanguageFileMayBeginWithAComment()
+    {
+        File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Languages", "local_test.po"),
+            "# Test\n\nmsgid \"Shop\"\nmsgstr \"Boutique\"\n\n");
+        TextManager.GetInstance().SetLanguage("local_test");
+        Assert.Equal("Boutique", Label("Shop"));
     }
 }
