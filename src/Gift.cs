@@ -27,6 +27,8 @@ public class Gift : MonoBehaviour
     {
         if (!Managers.Room.QuitPanel.activeInHierarchy && !Managers.Room.MiniGamePanel.activeInHierarchy && !Managers.Arrangement.isActiveArrangment && !Managers.Level.levelUpCanvas.activeInHierarchy)
         {
+            // Emission is reset before Sneg switches it on for 3 s.
+            snow.enableEmission = false;
             StartCoroutine("Sneg");
             Gift1.SetActive(true);
 
@@ -39,9 +41,6 @@ public class Gift : MonoBehaviour
             // The collider stays off until a panel button runs, so the gift cannot be reopened
             // meanwhile.
             giftcol.enabled = false;
-            // Emission is switched off here right after Sneg switches it on, so snow shows only if
-            // the coroutine runs later in the frame.
-            snow.enableEmission = false;
 
             Managers.Player.anim.Play("Settings");
             Debug.Log("Ovde otvara panel");

@@ -124,17 +124,20 @@ public class MelvoNorCall : MonoBehaviour
     {
         AndroidJavaClass jclass = new AndroidJavaClass("com.eldario.infa.u2jgame");
         jclass.CallStatic("showPosAds", posname, log);
+        jclass.Dispose();
     }
     public void showadsInterval(string posname, string log)
     {
         AndroidJavaClass jclass = new AndroidJavaClass("com.eldario.infa.u2jgame");
         jclass.CallStatic("showPosAds", posname, log);
+        jclass.Dispose();
     }
 
     public void logi(string log)
     {
         AndroidJavaClass jclass = new AndroidJavaClass("com.eldario.infa.u2jgame");
         jclass.CallStatic("logi", log);
+        jclass.Dispose();
     }
 
 
@@ -417,6 +420,7 @@ public class MelvoNorCall : MonoBehaviour
         AndroidJavaClass jclass = new AndroidJavaClass("com.eldario.infa.u2jgame");
         // Returns whatever string the Java ShowToast method returns.
         string retstr = jclass.CallStatic<string>("ShowToast", strToast);
+        jclass.Dispose();
 
         return retstr;
     }

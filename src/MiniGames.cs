@@ -107,6 +107,7 @@ public class MiniGames : MonoBehaviour {
         PlayerPrefs.Save();
         MiniGamesPanel.SetActive(false);
         Facijalne.transform.position = Managers.Room.CharacterLivingRoomPostion;
+        Macka.volume = 1;
         Managers.Player.KarakterZvuk.SetFloat("BobVolume", 0f);
         HudCanvas.SetActive(true);
     }
@@ -126,8 +127,7 @@ public class MiniGames : MonoBehaviour {
         yield return new WaitForSeconds(Time);
 
         // The conditions are rechecked after the wait because state may have changed meanwhile.
-        // This check omits the Settings test that the first one had.
-        if (Managers.Arrangement.isActiveArrangment == false && Managers.Wardrobe.isActiveWarderobe == false && Managers.Player.isAwake == true && Managers.Room.OpenPause == false && Managers.Player.sleep.value > 10 && Managers.Room.QuitPanel.activeInHierarchy == false && Managers.Level.levelUpCanvas.activeInHierarchy == false)
+        if (Managers.Arrangement.isActiveArrangment == false && Managers.Wardrobe.isActiveWarderobe == false && Managers.Player.isAwake == true && Managers.Room.OpenPause == false && Managers.Player.sleep.value > 10 && Managers.Room.QuitPanel.activeInHierarchy == false && Managers.Level.levelUpCanvas.activeInHierarchy == false && Settings.activeInHierarchy == false)
         {
 
             OpenMini = 1;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         public sealed class Call
         {
@@ -22,6 +22,9 @@ namespace UnityEngine
         private readonly string m_className;
 
         public AndroidJavaClass(string className) { m_className = className; }
+
+        /// <summary>Nothing is held on a Java side here.</summary>
+        public void Dispose() { }
 
         public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
 

@@ -59,7 +59,11 @@ public class MiniGameTests : GameTest
     public void ClosedPanelStaysClosedAfterRestart()
     {
         Tap("Konzola");
-        Find("Konzola").GetComponent<MiniGames>().Close();
+        Restart();   // reopened as it was left: the cat is silent until the panel closes
+        MiniGames console = Find("Konzola").GetComponent<MiniGames>();
+        Assert.Equal(0f, console.Macka.volume);
+        console.Close();
+        Assert.Equal(1f, console.Macka.volume);
         Restart();
         Assert.False(Managers.Room.MiniGamePanel.activeSelf);
         Assert.True(Find("HUD").activeSelf);
