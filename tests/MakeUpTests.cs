@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,9 @@ public class MakeUpTests : GameTest
         Assert.Equal(8, Application.loadedLevel);
         return SminkanjeManager.instance;
     }
+
+    static Color[] Painted() => new[] { Find("obrazi").GetComponent<EnterSminkaobraz>().Oko.color,
+        Find("usta").GetComponent<EnterSminkausta>().Oko.color, Find("sminkal").GetComponent<EnterSminka>().Oko.color };
 
     static bool FaceIn(string state) => Find("Face").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
 
@@ -45,12 +49,14 @@ public class MakeUpTests : GameTest
         EngineHost.RunSeconds(2f);
         Assert.Equal(start, brush.transform.position);
 
-        EnterSminkaobraz cheeks = Find("obrazi").GetComponent<EnterSminkaobraz>();
         Collider green = Find("cetka/zeleno").GetComponent<SphereCollider>();
-        cheeks.gameObject.SendMessage("OnTriggerEnter", green);
-        cheeks.gameObject.SendMessage("OnTriggerStay", green);
-        Color painted = cheeks.Oko.color;
-        Assert.True(painted.g > 0f && painted.r == 0f);
+        foreach (string part in new[] { "obrazi", "usta", "sminkal" })
+        {
+            Find(part).SendMessage("OnTriggerEnter", green);
+            Find(part).SendMessage("OnTriggerStay", green);
+        }
+        Color[] painted = Painted();
+        Assert.All(painted, c => Assert.True(c.g > 0f && c.r == 0f));
 
         Find("Gotomain").GetComponent<Gotomain>().GotoMain();
         Assert.Equal(9, Application.loadedLevel);
@@ -60,7 +66,7 @@ public class MakeUpTests : GameTest
 
         manager = OpenMakeUp();
         Assert.False(manager.KarminLista[1].LockImage.activeSelf);
-        Assert.Equal(painted.ToString(), Find("obrazi").GetComponent<EnterSminkaobraz>().Oko.color.ToString());
+        Assert.Equal(painted.Select(c => c.ToString()), Painted().Select(c => c.ToString()));
     }
 
     [Fact]
