@@ -48,6 +48,7 @@ public class DragFood : MonoBehaviour
         FoodName = name;
         thisObject = GameObject.Find(FoodName);
         _canEat = false;
+        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
 
         if (Managers.Room.speaktalk)
         {

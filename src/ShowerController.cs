@@ -75,6 +75,7 @@ public class ShowerController : MonoBehaviour
             // This stops a Brojac countdown left over from the previous release, so it cannot
             // re-enable the room colliders in the middle of a new drag.
             StopCoroutine("Brojac");
+            if (_retrunToStart != null) StopCoroutine(_retrunToStart);
             _showerSound.Play();
             emit.enableEmission = true;
             Bubble.enableEmission = true;
@@ -172,7 +173,7 @@ public class ShowerController : MonoBehaviour
         Bubble.enableEmission = false;
         Bubble1.enableEmission = false;
         Bubble2.enableEmission = false;
-        // The returned coroutine handle is stored, but no code shown ever stops it.
+        // The returned coroutine handle is stored so that OnMouseDown can stop it.
         _retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
         soap.RestSphereList();
 
