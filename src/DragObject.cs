@@ -17,7 +17,8 @@ public class DragObject : MonoBehaviour
     public void Awake()
     {
         anim = GetComponent<Animator>();
-        // Animator is disabled until needed so it does not override the dragged position.
+        // Animator is disabled until the curtain opens, and again on a press, so it does not
+        // override the dragged position.
         anim.enabled = false;
     }
 
@@ -25,6 +26,7 @@ public class DragObject : MonoBehaviour
     {
         if (!Managers.Player.wc.numberTwo)
         {
+            anim.enabled = false;
             screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
             offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         }
