@@ -10,16 +10,16 @@ using UnityEngine.UI;
 /// </summary>
 public class ArrangementManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus eu;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
         get
         {
-            return this.eu;
+            return this._status;
         }
         private set
         {
-            this.eu = value;
+            this._status = value;
         }
     }
     public Button EnterArrang;

@@ -8,15 +8,15 @@ using UnityEngine.UI;
 /// </summary>
 public class CoinManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus eo;
+    private ManagerStatus _status;
     public Text coinDisplay;
     public TextMesh coinDisplaySupermarket;
 
     public int value;
 
     public ManagerStatus status {
-        get { return eo; }
-        private set { eo = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public void Startup()

@@ -8,11 +8,11 @@ using LitJson;
 /// </summary>
 public class DatabaseManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus eo;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return eo; }
-        private set { eo = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public List<Food> allFoodList;

@@ -8,11 +8,11 @@ using UnityEngine;
 /// </summary>
 public class FoodShelfManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus eo;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return eo; }
-        private set { eo = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public GameObject foodPrefab;

@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class LevelManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus el;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return el; }
-        private set { el = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public int level;

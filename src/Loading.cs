@@ -8,13 +8,13 @@ using UnityEngine.SceneManagement;
 public class Loading : MonoBehaviour {
 
     private bool focus;
-    private adsUnity eh;
+    private adsUnity _status;
     public static bool isFocus1;
 
     public adsUnity status
     {
-        get { return eh; }
-        private set { eh = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
     private void Awake()
     {

@@ -10,11 +10,11 @@ using UnityEngine.Audio;
 /// </summary>
 public class PlayerManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus ep;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return ep; }
-        private set { ep = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public Animator anim;

@@ -10,11 +10,11 @@ using UnityEngine.UI;
 /// </summary>
 public class RoomManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus er;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return er; }
-        private set { er = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public GameObject livingRoom;

@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class WardrobeManager : MonoBehaviour, IGameManager
 {
-    private ManagerStatus ew;
+    private ManagerStatus _status;
     public ManagerStatus status
     {
-        get { return ew; }
-        private set { ew = value; }
+        get { return _status; }
+        private set { _status = value; }
     }
 
     public GameObject wardrobeCanvas;
