@@ -258,7 +258,7 @@ public class ArrangementManager : MonoBehaviour, IGameManager
         Managers.Player.KarakterZvuk.SetFloat("BobVolume", -80f);
         Speeduppanel.SetActive(false);
         Speedup.SetActive(false);
-        adsUnity.ShowRewardVide0("Sleep");
+        adsUnity.ShowRewardVideo("Sleep");
     } 
 
     IEnumerator izbaciPanel()

@@ -61,7 +61,7 @@ public class Gift : MonoBehaviour
 
     public void ShowVideo1() {
         // The reward video is requested under the placement name "Gift" before the panel closes.
-        adsUnity.ShowRewardVide0("Gift");
+        adsUnity.ShowRewardVideo("Gift");
         Gift1.SetActive(false);
         giftcol.enabled = true;
         Managers.Room.Character.SetActive(true);

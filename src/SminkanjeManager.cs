@@ -382,7 +382,7 @@ public class SminkanjeManager : MonoBehaviour
 	public void GledajVideo()
 	{
 	    
-	    adsUnity.ShowRewardVide0("Sminka");
+	    adsUnity.ShowRewardVideo("Sminka");
 	    
 	}
 	

@@ -137,14 +137,14 @@ public class adsUnity : MonoBehaviour
 		IMA_rewardVideo=false;
 	}
 	
-	public static void ShowRewardVide0(string videoPozicija) {
+	public static void ShowRewardVideo(string videoPozicija) {
 		IMA_rewardVideo=false;
 
 		Debug.Log("VideoShow");
-		MelvoNorCall.GetInstance().logi ("adsUnity ShowRewardVide0");
+		MelvoNorCall.GetInstance().logi ("adsUnity ShowRewardVideo");
 
 		MelvoNorCall.GetInstance().setRewardKey (videoPozicija);
-		MelvoNorCall.GetInstance().showads ("videorewardads", "adsUnity ShowRewardVide0 11");
+		MelvoNorCall.GetInstance().showads ("videorewardads", "adsUnity ShowRewardVideo 11");
 	}
 
 

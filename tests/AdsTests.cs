@@ -23,7 +23,7 @@ public class AdsTests : GameTest
         Bridge.yx_addGem_t1("3");
         Assert.Equal("78", Managers.Coin.coinDisplay.text);
 
-        adsUnity.ShowRewardVide0("Gift");
+        adsUnity.ShowRewardVideo("Gift");
         Assert.True(JavaCalled("showPosAds", "videorewardads"));
         Bridge.yx_addreward_t3("");
         Assert.Equal(128, PlayerPrefs.GetInt("coins"));

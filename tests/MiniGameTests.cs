@@ -24,7 +24,7 @@ public class MiniGameTests : GameTest
             Assert.Equal(game.scene, Application.loadedLevel);
 
             ((MiniGameReward)Object.FindObjectsOfType(typeof(MiniGameReward))[0]).coinsEarned = 10;
-            adsUnity.ShowRewardVide0(game.reward);
+            adsUnity.ShowRewardVideo(game.reward);
             MelvoNorCall.GetInstance().yx_addreward_t3("");
             coins += 10;
 
