@@ -13,7 +13,7 @@ public class AnimExpand : MonoBehaviour {
 
 	public void onClick() {
 
-		Managers.Player.anim.GetComponent<Animator> ().Play ("Settings"); 
+		Managers.Player.anim.Play ("Settings"); 
 
 
 		animator.Play ("Anim click");
@@ -29,7 +29,7 @@ public class AnimExpand : MonoBehaviour {
 		animator.Play ("pocetno");  
 
 
-		Managers.Player.anim.GetComponent<Animator> ().Play ("Settings");
+		Managers.Player.anim.Play ("Settings");
 		Managers.Room.konzola.enabled = true;  
 
 

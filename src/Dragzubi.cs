@@ -43,11 +43,7 @@ public class Dragzubi : MonoBehaviour
         var curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
         var curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + _offset;
 
-
-        var curScreenPoint1 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
-        var curPosition1 = Camera.main.ScreenToWorldPoint(curScreenPoint1) + _offset;
-
-        transform.position = curPosition1;
+        transform.position = curPosition;
 
     }
 

@@ -78,8 +78,7 @@ public class MelvoNorCall : MonoBehaviour
     {
         Debug.Log("eldario MelvoNorCall yx_addreward_t1  df43h54");
         int value = 0;
-        bool isNumer = Int32.TryParse(strcount, out value);
-        if (isNumer == true)
+        if (Int32.TryParse(strcount, out value))
         {
             Debug.Log("eldario MelvoNorCall yx_addreward_t1 22 dsf3 value:" + value);
             Managers.Coin.AddCoins(value);
@@ -94,8 +93,7 @@ public class MelvoNorCall : MonoBehaviour
         Debug.Log("eldario: MelvoNorCall yx_addreward_t2   dft4");
 
         int value = 0;
-        bool isNumer = Int32.TryParse(strcount, out value);
-        if (isNumer == true)
+        if (Int32.TryParse(strcount, out value))
         {
             Debug.Log("eldario MelvoNorCall yx_addreward_t2 22 adf value:" + value);
         }
@@ -220,8 +218,7 @@ public class MelvoNorCall : MonoBehaviour
     {
         Debug.Log("eldario MelvoNorCall yx_addGem_t1  df43h54");
         int value = 0;
-        bool isNumer = Int32.TryParse(strcount, out value);
-        if (isNumer == true)
+        if (Int32.TryParse(strcount, out value))
         {
             Debug.Log("eldario MelvoNorCall yx_addGem_t1 22 dsf3 value:" + value);
             Managers.Coin.AddCoins(value);
@@ -233,8 +230,7 @@ public class MelvoNorCall : MonoBehaviour
         Debug.Log("eldario: MelvoNorCall yx_addCoin_t2   dft4");
 
         int value = 0;
-        bool isNumer = Int32.TryParse(strcount, out value);
-        if (isNumer == true)
+        if (Int32.TryParse(strcount, out value))
         {
             Debug.Log("eldario MelvoNorCall yx_addCoin_t2 22 adf value:" + value);
         }

@@ -18,9 +18,6 @@ public class RotateNeck : MonoBehaviour {
                 LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(80);
 
 
-                // direction is computed but never used.
-                var direction = new Vector3(LookingMouse.x * 15, LookingMouse.y / 12, 32);
-
                 lookingObj.LookAt(new Vector3(LookingMouse.x, LookingMouse.y, 92));
             }
             catch (System.Exception)

@@ -121,9 +121,8 @@ public class ShowerController : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, 1.72f, 2.81f);
             transform.position = curPosition;
 
-            int random = 0;
             // Range(0, 10) returns 0..9, so roughly 3 frames in 10 spawn an Unistivac at z -4.6.
-            random = UnityEngine.Random.Range(0, 10);
+            int random = UnityEngine.Random.Range(0, 10);
             if (random < 3)
             {
                 Instantiate(Unistivac, new Vector3(curPosition.x, curPosition.y, -4.6f), Quaternion.identity);

@@ -112,12 +112,7 @@ public class Soap : MonoBehaviour
                 }
 
                 //set new position
-                Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPosition) + _offset;
-                float posX = curPosition.x;
-                float posY = curPosition.y;
-
-                curScreenPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
-                curPosition = Camera.main.ScreenToWorldPoint(curScreenPosition);
+                Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPosition);
                 // The soap centre is placed exactly under the pointer at the soap's original
                 // depth.
                 transform.position = curPosition;
