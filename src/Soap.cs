@@ -29,7 +29,6 @@ public class Soap : MonoBehaviour
     public static int KOlkoBalonceta;
     private Vector3 _startPosition;
     private Vector3 _screenPoint;
-    private Vector3 _offset;
     private Coroutine _retrunToStart;
 
     //private variables
@@ -75,9 +74,6 @@ public class Soap : MonoBehaviour
         gameObject.GetComponent<SpriteRenderer>().sortingOrder = 150;
 
         _screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-        // Offset between the soap and the touch point; it is computed here but not used to place
-        // the soap in OnMouseDrag.
-        _offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z));
     }
 
     void OnMouseDrag()
